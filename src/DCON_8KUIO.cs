@@ -1,0 +1,33 @@
+namespace LANNOTRA
+{
+    using IOModule;
+    using Protocol;
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+    using Utility;
+
+    public class DCON_8KUIO : IPlugin
+    {
+        public void Execute(CIO io, bool ifOffline)
+        {
+            try
+            {
+                frmRemote_8KUIO hkuio = new frmRemote_8KUIO(io, ifOffline);
+                if (hkuio.ShowDialog() == DialogResult.OK)
+                {
+                    hkuio.Text = io.module.ID + "====[" + io.module.Firmware + "]";
+                }
+                // A form shown with ShowDialog is not disposed when it closes, so it is released
+                // here.
+                hkuio.Dispose();
+            }
+            catch (Exception exception)
+            {
+                // Failures from building or showing the dialog are raised as an event tagged with
+                // the module ID, not rethrown.
+                EventCenter.Raise(io.module.ID + "Load Form Failed", exception.Message);
+            }
+        }
+    }
+}
