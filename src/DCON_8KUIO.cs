@@ -1,11 +1,8 @@
 namespace LANNOTRA
 {
-    using IOModule;
-    using Protocol;
     using System;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using Utility;
 
     public class DCON_8KUIO : IPlugin
     {
