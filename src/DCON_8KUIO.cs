@@ -10,14 +10,15 @@ namespace LANNOTRA
         {
             try
             {
-                frmRemote_8KUIO hkuio = new frmRemote_8KUIO(io, ifOffline);
-                if (hkuio.ShowDialog() == DialogResult.OK)
+                // A form shown with ShowDialog is not disposed when it closes, so using releases
+                // it, also when showing it throws.
+                using (frmRemote_8KUIO hkuio = new frmRemote_8KUIO(io, ifOffline))
                 {
-                    hkuio.Text = io.module.ID + "====[" + io.module.Firmware + "]";
+                    if (hkuio.ShowDialog() == DialogResult.OK)
+                    {
+                        hkuio.Text = io.module.ID + "====[" + io.module.Firmware + "]";
+                    }
                 }
-                // A form shown with ShowDialog is not disposed when it closes, so it is released
-                // here.
-                hkuio.Dispose();
             }
             catch (Exception exception)
             {

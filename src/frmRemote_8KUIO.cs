@@ -1013,11 +1013,10 @@ namespace LANNOTRA
 				EventCenter.Raise(ex.Message,"Exception at FormLoad");
 			}
 			//Get module basic information
-			if(gIO.isRemote ==true)
+			if(gIO.isRemote ==true && gIO.isOffline ==true)
 			{
-				// isRemote is tested first, so a remote module shows firmware and the offline tag
-				// whatever isOffline is. X4 pads to four hex digits, so firmware 0x12A shows as
-				// "012A".
+				// An offline remote module shows firmware and the offline tag. X4 pads to four hex
+				// digits, so firmware 0x12A shows as "012A".
 				this.Text =ID + " Firmware[" + string.Format("{0:X4}", Firmware) + "] [Offline Configuration]";
 			}
 			else if(gIO.isOffline ==true && gIO.isRemote == false)
