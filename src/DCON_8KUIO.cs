@@ -1,7 +1,6 @@
 namespace LANNOTRA
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public class DCON_8KUIO : IPlugin

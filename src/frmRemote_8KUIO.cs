@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
-using System.Resources;
 using System.Windows.Forms;
 using System.Collections;
 using System.ComponentModel;
