@@ -1228,7 +1228,7 @@ namespace LANNOTRA
 					case 0 : 
 						if(ckLogOption.Checked ==true)
 						{
-						    lstEvent.Items.Add((title + "==>" + message));
+						    lstEvent.Items.Add(title + "==>" + message);
 						}
 						statusBar.Text =title + "==>" + message;
 						break;
@@ -1236,14 +1236,14 @@ namespace LANNOTRA
 						//Alarm
 					case 1 : 
 					    MessageBox.Show(message,title);
-						lstEvent.Items.Add((title + "==>" + message));
+						lstEvent.Items.Add(title + "==>" + message);
 						break;
 
 						//Fatal_Error_And_Exit
 					case 2 : 
 						if(ckLogOption.Checked ==true)
 						{
-							lstEvent.Items.Add((title + "==>" + message));
+							lstEvent.Items.Add(title + "==>" + message);
 						}					
 						MessageBox.Show(Var.communicationConfigInfo,message);
 						// This ends the monitor loop before the form closes, so no further polling
@@ -1254,7 +1254,7 @@ namespace LANNOTRA
 
 						//Communication_Config_Error
 					case 3 : 
-						lstEvent.Items.Add((title + "==>" + message));
+						lstEvent.Items.Add(title + "==>" + message);
 						MessageBox.Show(Var.communicationConfigError,message);
 						break;
 
@@ -1262,19 +1262,19 @@ namespace LANNOTRA
 					case 4 : 
 						if(ckLogOption.Checked ==true)
 						{
-							lstEvent.Items.Add((title + "==>" + message));
+							lstEvent.Items.Add(title + "==>" + message);
 						}
 						statusBar.Text =title + "==>" + message;
 						break;
 						//Possible_Init_Config
 					case 5 : 
 						MessageBox.Show(Var.possibleInitConfigInfo,title);
-						lstEvent.Items.Add((title + "==>" + message));
+						lstEvent.Items.Add(title + "==>" + message);
 						break;
 						//ZT-DIO Driver Really Condition Only
 					case 6 : 
 						MessageBox.Show(Var.ZTConfigInfo,title);
-						lstEvent.Items.Add((title + "==>" + message));
+						lstEvent.Items.Add(title + "==>" + message);
 						break;
 				}
 				Application.DoEvents();
@@ -1312,7 +1312,7 @@ namespace LANNOTRA
 								{
 									if(!(c is ComboBox) && !(c is TextBox) && !(c is ListBox))
 									{
-										name = c.Name.ToString();
+										name = c.Name;
 										text = c.Text;
 										if(text != "" && text != null)
 										{
@@ -1327,7 +1327,7 @@ namespace LANNOTRA
 						{
 							if(!(ctrl is ListBox))
 							{
-								name = ctrl.Name.ToString();
+								name = ctrl.Name;
 								text = ctrl.Text;
 								if( text != "" && text != null)
 								{
@@ -1560,11 +1560,11 @@ namespace LANNOTRA
 			// chose.
 			if(uDO[ch].Checked ==true)
 			{
-				DIOProtocol.WriteDOBit(gIO,ref c,ch,(byte)1);
+				DIOProtocol.WriteDOBit(gIO,ref c,ch,1);
 			}
 			else
 			{
-				DIOProtocol.WriteDOBit(gIO,ref c,ch,(byte)0);				
+				DIOProtocol.WriteDOBit(gIO,ref c,ch,0);				
 			}
 		}
 	}
